@@ -41,10 +41,10 @@ namespace EF.BepInPlug.PostSystem
 
                         // The load is asynchronous, so Result may still be empty on this tick; the
                         // next tick polls it again.
-                        var DATA = IM.OD["EF.PostSystem.Manager"].GetGameObjectAsync();
-                        if (DATA.Result)
+                        var assetLoad = IM.OD["EF.PostSystem.Manager"].GetGameObjectAsync();
+                        if (assetLoad.Result)
                         {
-                            EFPostManager = GameObject.Instantiate(DATA.Result);
+                            EFPostManager = GameObject.Instantiate(assetLoad.Result);
                             // The height of 10000 keeps the object out of the player's sight.
                             EFPostManager.transform.position = new Vector3(0, 10000, 0);
                             EFPostManager.transform.rotation = Quaternion.identity;
